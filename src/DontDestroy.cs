@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class DontDestroy : MonoBehaviour 
+{
+    static bool created = false;
+
+	void Awake()
+	{
+        if (!created)
+	    {
+            DontDestroyOnLoad(this.gameObject);
+            created = true;
+            Debug.Log("Awake: " + this.gameObject);
+	    }
+		
+	}
+}
