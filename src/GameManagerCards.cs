@@ -85,34 +85,34 @@ public class GameManagerCards : MonoBehaviour {
 		if (MainManager.unlockedCard5 == 1) {
 			Card5.SetActive (true);
 		}
-		if (MainManager.unlockedCard5 == 1) {
+		if (MainManager.unlockedCard6 == 1) {
 			Card6.SetActive (true);
 		}
-		if (MainManager.unlockedCard6 == 1) {
+		if (MainManager.unlockedCard7 == 1) {
 			Card7.SetActive (true);
 		}
-		if (MainManager.unlockedCard7 == 1) {
+		if (MainManager.unlockedCard8 == 1) {
 			Card8.SetActive (true);
 		}
-		if (MainManager.unlockedCard8 == 1) {
+		if (MainManager.unlockedCard9 == 1) {
 			Card9.SetActive (true);
 		}
-		if (MainManager.unlockedCard9 == 1) {
+		if (MainManager.unlockedCard10 == 1) {
 			Card10.SetActive (true);
 		}
-		if (MainManager.unlockedCard10 == 1) {
+		if (MainManager.unlockedCard11 == 1) {
 			Card11.SetActive (true);
 		}
-		if (MainManager.unlockedCard11 == 1) {
+		if (MainManager.unlockedCard12 == 1) {
 			Card12.SetActive (true);
 		}
-		if (MainManager.unlockedCard12 == 1) {
+		if (MainManager.unlockedCard13 == 1) {
 			Card13.SetActive (true);
 		}
-		if (MainManager.unlockedCard13 == 1) {
+		if (MainManager.unlockedCard14 == 1) {
 			Card14.SetActive (true);
 		}
-		if (MainManager.unlockedCard14 == 1) {
+		if (MainManager.unlockedCard15 == 1) {
 			Card15.SetActive (true);
 		}
 	}

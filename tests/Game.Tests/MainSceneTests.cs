@@ -120,6 +120,30 @@ public class MainSceneTests : GameTest
 	}
 
 	[Fact]
+	public void OwnedCardUnlocksAndJoinsTheArmy()
+	{
+		GameManagerLab.droneCardCount = 1;
+		Do("wait 0.1");
+		Assert.Equal(1, MainManager.unlockedCard6);
+		Assert.True(Shown("GameManagerCards/Card6"));
+		Assert.Equal("Army\t\t\t\t\t\t\t\t\t6/15", TextOf("cardCollectionText"));
+	}
+
+	[Fact]
+	public void EachArmyCardFollowsItsOwnUnlock()
+	{
+		for (int n = 4; n <= 15; n += 2)
+		{
+			typeof(MainManager).GetField("unlockedCard" + n).SetValue(null, 1);
+		}
+		Do("wait 0.1");
+		for (int n = 4; n <= 15; n++)
+		{
+			Assert.True(Shown("GameManagerCards/Card" + n) == (n % 2 == 0), "Card" + n);
+		}
+	}
+
+	[Fact]
 	public void DetailsShowTheSelectedCardAndInfoOpensAndCloses()
 	{
 		Do("tap GameManagerCards ShowDetails 3");
