@@ -863,15 +863,15 @@ public class Chests : MonoBehaviour
         }
         else if (linkNumber == 2)
         {
-            MainManager.silverCrateExist1 = 0;
+            MainManager.silverCrateExist2 = 0;
         }
         else if (linkNumber == 3)
         {
-            MainManager.silverCrateExist1 = 0;
+            MainManager.silverCrateExist3 = 0;
         }
         else if (linkNumber == 4)
         {
-            MainManager.silverCrateExist1 = 0;
+            MainManager.silverCrateExist4 = 0;
         }
         else if (linkNumber == 5)
         {
@@ -879,15 +879,15 @@ public class Chests : MonoBehaviour
         }
         else if (linkNumber == 6)
         {
-            MainManager.goldCrateExist1 = 0;
+            MainManager.goldCrateExist2 = 0;
         }
         else if (linkNumber == 7)
         {
-            MainManager.goldCrateExist1 = 0;
+            MainManager.goldCrateExist3 = 0;
         }
         else if (linkNumber == 8)
         {
-            MainManager.goldCrateExist1 = 0;
+            MainManager.goldCrateExist4 = 0;
         }
         else if (linkNumber == 9)
         {
@@ -895,15 +895,15 @@ public class Chests : MonoBehaviour
         }
         else if (linkNumber == 10)
         {
-            MainManager.epicCrateExist1 = 0;
+            MainManager.epicCrateExist2 = 0;
         }
         else if (linkNumber == 11)
         {
-            MainManager.epicCrateExist1 = 0;
+            MainManager.epicCrateExist3 = 0;
         }
         else if (linkNumber == 12)
         {
-            MainManager.epicCrateExist1 = 0;
+            MainManager.epicCrateExist4 = 0;
         }
         else if (linkNumber == 13)
         {
@@ -911,15 +911,15 @@ public class Chests : MonoBehaviour
         }
         else if (linkNumber == 14)
         {
-            MainManager.rareCrateExist1 = 0;
+            MainManager.rareCrateExist2 = 0;
         }
         else if (linkNumber == 15)
         {
-            MainManager.rareCrateExist1 = 0;
+            MainManager.rareCrateExist3 = 0;
         }
         else if (linkNumber == 16)
         {
-            MainManager.rareCrateExist1 = 0;
+            MainManager.rareCrateExist4 = 0;
         }
         else if (linkNumber == 17)
         {
@@ -927,15 +927,15 @@ public class Chests : MonoBehaviour
         }
         else if (linkNumber == 18)
         {
-            MainManager.blackCrateExist1 = 0;
+            MainManager.blackCrateExist2 = 0;
         }
         else if (linkNumber == 19)
         {
-            MainManager.blackCrateExist1 = 0;
+            MainManager.blackCrateExist3 = 0;
         }
         else if (linkNumber == 20)
         {
-            MainManager.blackCrateExist1 = 0;
+            MainManager.blackCrateExist4 = 0;
         }
         OpenButton.SetActive(false);
         UnlockButton.SetActive(true);

@@ -120,6 +120,16 @@ public class MainSceneTests : GameTest
 	}
 
 	[Fact]
+	public void ClaimingACrateFreesItsOwnSlot()
+	{
+		Do("tap MainManager Test", "tap MainManager Test", "tap silverCrate2 StartUnlock", "wait 14401", "tap silverCrate2 ClaimRewards", "wait 0.1");
+		Assert.Equal(1, MainManager.silverCrateExist1);
+		Assert.Equal(0, MainManager.silverCrateExist2);
+		Assert.True(Shown("silverCrate1"));
+		Assert.False(Shown("silverCrate2"));
+	}
+
+	[Fact]
 	public void OwnedCardUnlocksAndJoinsTheArmy()
 	{
 		GameManagerLab.droneCardCount = 1;
