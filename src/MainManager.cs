@@ -753,7 +753,7 @@ public class MainManager : MonoBehaviour
         }
         else
         {
-            adsPanel.SetActive(false);
+            adsPanel.SetActive(true);
         }
     }
 

@@ -269,6 +269,15 @@ public class MainSceneTests : GameTest
 	}
 
 	[Fact]
+	public void AdPanelToggles()
+	{
+		Do("tap MainManager OpenAdPanel");
+		Assert.True(Shown("adsPanel"));
+		Do("tap MainManager OpenAdPanel");
+		Assert.False(Shown("adsPanel"));
+	}
+
+	[Fact]
 	public void CloseAudioMutesAndUnmutesTheCamera()
 	{
 		Do("tap MainManager closeAudio");
