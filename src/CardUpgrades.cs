@@ -72,8 +72,8 @@ public class CardUpgrades : MonoBehaviour {
 
     public int mainCardHP;
     /// <summary>
-    /// Current level; Start sets it to 1, Update raises it back to 1 if it is 0, and only clickme
-    /// increases it, one step per successful upgrade.
+    /// Current level; it starts at 1 unless LoadData loads a saved one, Update raises it back to 1
+    /// if it is 0, and only clickme increases it, one step per successful upgrade.
     /// </summary>
     public int cardLevel = 1;
 
@@ -179,13 +179,10 @@ public class CardUpgrades : MonoBehaviour {
 
 
     /// <summary>
-    /// The level always starts at 1 when the component starts, because cardLevel is an instance
-    /// field and is not read back from the static level fields. The lookups then run once so cost,
-    /// count and stats are set before the first frame.
+    /// Leaves the level as it is, so a level loaded from the save stays. The lookups run once so
+    /// cost, count and stats are set before the first frame.
     /// </summary>
     void Start() {
-
-        cardLevel = 1;
 
         upgradeCost();
         IncreaseAttackAndHP();

@@ -73,6 +73,17 @@ public class MainSceneTests : GameTest
 	}
 
 	[Fact]
+	public void LabLevelsComeBackAfterARestart()
+	{
+		GameManagerLab.peopleCardCount = 5;
+		Do("tap GameManagerCards ShowDetails 1", "tap Upgrade1 clickme");
+		Assert.Equal(2, Get<CardUpgrades>("Upgrade1").cardLevel);
+		Restart();
+		Assert.Equal(2, Get<CardUpgrades>("Upgrade1").cardLevel);
+		Assert.Equal(2, GameManagerLab.mainLevelPeople);
+	}
+
+	[Fact]
 	public void EachCrateNumberPutsACrateIntoAFreeSlot()
 	{
 		Do("tap MainManager Test", "tap MainManager Test");
