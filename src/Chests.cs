@@ -24,6 +24,7 @@ public class Chests : MonoBehaviour
             if (secondsIdle > (unlockTime - lastTimerValue))
             {
                 currentTime = secondsIdle % (unlockTime - lastTimerValue) + lastTimerValue;
+                startTime = false;
                 OpenButton.SetActive(true);
                 progressSlider.value = 0;
             }

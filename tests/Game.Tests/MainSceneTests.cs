@@ -141,6 +141,20 @@ public class MainSceneTests : GameTest
 	}
 
 	[Fact]
+	public void ChestFinishedWhileAwayCanBeOpened()
+	{
+		Do("tap MainManager Test", "tap silverCrate1 StartUnlock", "wait 100");
+		Application.Quit();
+		PlayerPrefs.SetString("SaveDateTime", DateTime.Now.AddHours(-5).ToBinary().ToString());
+		Start();
+		Do("wait 1");
+		Assert.False(Get<Chests>("silverCrate1").startTime);
+		Assert.True(Shown("silverCrate1/OpenButton"));
+		Do("tap silverCrate1 ClaimRewards");
+		Assert.True(Shown("MainManager/chestRewardPanel"));
+	}
+
+	[Fact]
 	public void OwnedCardUnlocksAndJoinsTheArmy()
 	{
 		GameManagerLab.droneCardCount = 1;
