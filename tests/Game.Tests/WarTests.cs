@@ -21,9 +21,11 @@ public class WarTests : GameTest
 		}
 	}
 
-	// Taps the player's field card, then the enemy's, in the player's turn.
-	static void Attack(int playerField, int enemyField)
+	// Taps the player's field card, then the enemy's, as if it were the player's turn.
+	static void Attack(WarManager wm, int playerField, int enemyField)
 	{
+		wm.playerTurn = true;
+		wm.startTimer = false;
 		Get<WarLogic>("PlayerField" + playerField).OnClickingPCard();
 		Get<WarLogic>("EnemyField" + enemyField).OnClickingECard();
 	}
@@ -118,40 +120,30 @@ public class WarTests : GameTest
 		wm.enemySoldierDefence = 1000;
 		wm.playerCardAVL1 = true;
 
-		Attack(8, 1);
+		Attack(wm, 8, 1);
 		Assert.Equal(150, wm.playerPeopleDefence);
 		Assert.Equal(950, wm.enemyPeopleDefence);
 
-		wm.playerTurn = true;
-		wm.startTimer = false;
-		Attack(11, 1);
+		Attack(wm, 11, 1);
 		Assert.Equal(850, wm.enemyPeopleDefence);
 		Assert.Equal(950, wm.enemySoldierDefence);
 		Assert.False(wm.playerCardActive11);
 		Assert.False(Shown("PlayerField11"));
 
-		wm.playerTurn = true;
-		wm.startTimer = false;
-		Attack(12, 1);
+		Attack(wm, 12, 1);
 		Assert.Equal(200, wm.playerPeopleDefence);
 		Assert.Equal(800, wm.enemyPeopleDefence);
 
-		wm.playerTurn = true;
-		wm.startTimer = false;
-		Attack(13, 2);
+		Attack(wm, 13, 2);
 		Assert.Equal(899, wm.enemySoldierDefence);
 		Assert.Equal(2, wm.furyCounter);
 
-		wm.playerTurn = true;
-		wm.startTimer = false;
-		Attack(14, 1);
+		Attack(wm, 14, 1);
 		Assert.Equal(699, wm.enemyPeopleDefence);
 		Assert.Equal(849, wm.enemySoldierDefence);
 		Assert.Equal(2, wm.fussCounter);
 
-		wm.playerTurn = true;
-		wm.startTimer = false;
-		Attack(15, 1);
+		Attack(wm, 15, 1);
 		Assert.Equal(49, wm.shieldCounter);
 		int people = wm.playerPeopleDefence;
 		Run(1.1f);
