@@ -32,7 +32,7 @@ public class Session
 	public const float Step = 1f / 60f;
 
 	readonly TextWriter output;
-	readonly Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
+	List<GameObject> shown = new List<GameObject>();
 	readonly Dictionary<Text, string> texts = new Dictionary<Text, string>();
 
 	public Session(TextWriter output)
@@ -116,14 +116,7 @@ public class Session
 			MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
 			if (m != null && m.GetParameters().Length == args.Length)
 			{
-				try
-				{
-					m.Invoke(c, args);
-				}
-				catch (TargetInvocationException e)
-				{
-					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				}
+				m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, args, null);
 				return;
 			}
 		}
@@ -174,22 +167,19 @@ public class Session
 	// it), and the texts that are on screen and read otherwise than last printed.
 	void Report()
 	{
-		var now = Engine.Objects.ToDictionary(o => o, o => o.activeInHierarchy);
-		var changed = new HashSet<GameObject>(shown.Keys.Concat(now.Keys).Where(o => Shown(now, o) != Shown(shown, o)));
-		foreach (GameObject o in shown.Keys.Concat(now.Keys).Distinct().Where(changed.Contains))
+		List<GameObject> now = Engine.Objects.Where(o => o.activeInHierarchy).ToList();
+		var changed = new HashSet<GameObject>(shown);
+		changed.SymmetricExceptWith(now);
+		foreach (GameObject o in shown.Concat(now).Where(changed.Contains))
 		{
 			Transform parent = o.transform.parent;
 			if (parent == null || !changed.Contains(parent.gameObject))
 			{
-				output.WriteLine((Shown(now, o) ? "+ " : "- ") + Path(o));
+				output.WriteLine((o.activeInHierarchy ? "+ " : "- ") + Path(o));
 			}
 		}
-		shown.Clear();
-		foreach (var pair in now)
-		{
-			shown[pair.Key] = pair.Value;
-		}
-		foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
+		shown = now;
+		foreach (GameObject o in now)
 		{
 			Text text = o.GetComponent<Text>();
 			if (text != null && text.text != (texts.TryGetValue(text, out string last) ? last : ""))
@@ -198,10 +188,5 @@ public class Session
 				output.WriteLine(Path(o) + ": \"" + text.text + "\"");
 			}
 		}
-	}
-
-	static bool Shown(Dictionary<GameObject, bool> states, GameObject o)
-	{
-		return states.TryGetValue(o, out bool state) && state;
 	}
 }

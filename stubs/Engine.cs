@@ -10,7 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -109,15 +108,10 @@ namespace UnityEngine
 			{
 				o.destroyed = true;
 				o.components.ForEach(c => c.destroyed = true);
-				objects.Remove(o);
-				behaviours.RemoveAll(b => b.gameObject == o);
 			}
+			objects.RemoveAll(o => o.destroyed);
+			behaviours.RemoveAll(b => b.destroyed);
 			return doomed.Count > 0;
-		}
-
-		internal static void Keep(GameObject o)
-		{
-			o.kept = true;
 		}
 
 		internal static void Quit()
@@ -221,15 +215,7 @@ namespace UnityEngine
 				}
 				methods[(type, message)] = m;
 			}
-			try
-			{
-				return m?.Invoke(b, null);
-			}
-			catch (TargetInvocationException e)
-			{
-				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
-			}
+			return m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			Engine.Keep((GameObject)target);
+			((GameObject)target).kept = true;
 		}
 
 		public override string ToString()
