@@ -117,8 +117,10 @@ public class WarLogic : MonoBehaviour
         }
         //Other Function Calls
         EAttackSystem();
-        PlayerDead();
-        EnemyDead();
+        if (difflinkNumber <= 15)
+            PlayerDead();
+        else
+            EnemyDead();
         HealthAndAttack();
     }
 

@@ -109,6 +109,35 @@ public class WarTests : GameTest
 	}
 
 	[Fact]
+	public void EachFieldLeavesOnlyWhenItsOwnSidesCardDies()
+	{
+		// Level 5: the enemy's drone on EnemyField6 shares linkNumber 16 with PlayerField1.
+		MainManager.currentEXP = 170;
+		foreach (bool enemyDies in new[] { true, false })
+		{
+			Do("wait 0.1", "tap MainManager OpenWar");
+			WarManager wm = Get<WarManager>("WarManager");
+			wm.choosInFour = 6;
+			Get<EnemyCards>("EnemyCard6").PassCard();
+			Run(7.1f);
+			Do("tap PlayerCard1 PassCard");
+			Assert.True(Shown("PlayerField1") && Shown("EnemyField6"));
+			if (enemyDies)
+			{
+				wm.enemyDroneDefence = 0;
+			}
+			else
+			{
+				wm.playerPeopleDefence = 0;
+			}
+			Do("wait 0.1");
+			Assert.Equal(enemyDies, Shown("PlayerField1"));
+			Assert.Equal(!enemyDies, Shown("EnemyField6"));
+			Do("tap WarManager CloseWar");
+		}
+	}
+
+	[Fact]
 	public void SpecialCardsDoTheirEffects()
 	{
 		for (int n = 8; n <= 15; n++)
