@@ -119,50 +119,51 @@ public class GameManagerCards : MonoBehaviour {
 
 	public void CurrentCards ()
 	{
+		currentCards = 0;
 		if (Card1.activeInHierarchy) {
-			currentCards = 1;
+			currentCards++;
 		}
 		if (Card2.activeInHierarchy) {
-			currentCards = 2;
+			currentCards++;
 		}
 		if (Card3.activeInHierarchy) {
-			currentCards = 3;
+			currentCards++;
 		}
 		if (Card4.activeInHierarchy) {
-			currentCards = 4;
+			currentCards++;
 		}
 		if (Card5.activeInHierarchy) {
-			currentCards = 5;
+			currentCards++;
 		}
 		if (Card6.activeInHierarchy) {
-			currentCards = 6;
+			currentCards++;
 		}
 		if (Card7.activeInHierarchy) {
-			currentCards = 7;
+			currentCards++;
 		}
 		if (Card8.activeInHierarchy) {
-			currentCards = 8;
+			currentCards++;
 		}
 		if (Card9.activeInHierarchy) {
-			currentCards = 9;
+			currentCards++;
 		}
 		if (Card10.activeInHierarchy) {
-			currentCards = 10;
+			currentCards++;
 		}
 		if (Card11.activeInHierarchy) {
-			currentCards = 11;
+			currentCards++;
 		}
 		if (Card12.activeInHierarchy) {
-			currentCards = 12;
+			currentCards++;
 		}
 		if (Card13.activeInHierarchy) {
-			currentCards = 13;
+			currentCards++;
 		}
 		if (Card14.activeInHierarchy) {
-			currentCards = 14;
+			currentCards++;
 		}
 		if (Card15.activeInHierarchy) {
-			currentCards = 15;
+			currentCards++;
 		}
 	}
 

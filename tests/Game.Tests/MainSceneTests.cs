@@ -161,7 +161,7 @@ public class MainSceneTests : GameTest
 		Do("wait 0.1");
 		Assert.Equal(1, MainManager.unlockedCard6);
 		Assert.True(Shown("GameManagerCards/Card6"));
-		Assert.Equal("Army\t\t\t\t\t\t\t\t\t6/15", TextOf("cardCollectionText"));
+		Assert.Equal("Army\t\t\t\t\t\t\t\t\t4/15", TextOf("cardCollectionText"));
 	}
 
 	[Fact]
