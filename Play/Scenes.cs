@@ -64,7 +64,7 @@ public static class Scenes
 			typeof(MainManager).GetField(chest.gameObject.name).SetValue(mm, chest.gameObject);
 		}
 		Fill(mm);
-		mm.rewardCountText = Texts(mm.chestRewardPanel.transform, 13);
+		mm.rewardCountText = Texts(mm, 13);
 
 		GameManagerLab lab = Make<GameManagerLab>("GameManagerLab");
 		Fill(lab);
@@ -191,7 +191,7 @@ public static class Scenes
 		TreasureManager shop = Make<TreasureManager>(name);
 		set(shop);
 		Fill(shop);
-		shop.rewardCountText = Texts(shop.chestRewardPanel.transform, 12);
+		shop.rewardCountText = Texts(shop, 12);
 	}
 
 	static T Make<T>(string name, Transform parent = null, bool active = true) where T : Component, new()
@@ -207,9 +207,13 @@ public static class Scenes
 		return o;
 	}
 
-	static Text[] Texts(Transform parent, int count)
+	// Each reward count sits under the object it counts, so it shows and hides with it: [0] to [9]
+	// under rewardCard1 to rewardCard10, then rewardGold, rewardMoney and rewardtrophy.
+	static Text[] Texts(Component owner, int count)
 	{
-		return Enumerable.Range(0, count).Select(i => Make<Text>("rewardCountText" + i, parent)).ToArray();
+		string[] counted = { "rewardGold", "rewardMoney", "rewardtrophy" };
+		return Enumerable.Range(0, count).Select(i => Make<Text>("rewardCountText" + i,
+			((GameObject)owner.GetType().GetField(i < 10 ? "rewardCard" + (i + 1) : counted[i - 10]).GetValue(owner)).transform)).ToArray();
 	}
 
 	static void SetInt(object owner, string field, int value)

@@ -131,6 +131,19 @@ public class MainSceneTests : GameTest
 	}
 
 	[Fact]
+	public void ASecondCrateShowsOnlyItsOwnCounts()
+	{
+		MainManager mm = Get<MainManager>("MainManager");
+		Do("tap MainManager Test", "tap MainManager Test");
+		foreach (string crate in new[] { "silverCrate1", "silverCrate2" })
+		{
+			Do("tap " + crate + " StartUnlock", "wait 14401", "tap " + crate + " ClaimRewards");
+			Assert.Equal(Enumerable.Range(1, 10).Count(n => Shown("MainManager/rewardCard" + n)) + 3, mm.rewardCountText.Count(t => t.gameObject.activeInHierarchy));
+			Do("tap MainManager CloseError");
+		}
+	}
+
+	[Fact]
 	public void ClaimingACrateFreesItsOwnSlot()
 	{
 		Do("tap MainManager Test", "tap MainManager Test", "tap silverCrate2 StartUnlock", "wait 14401", "tap silverCrate2 ClaimRewards", "wait 0.1");

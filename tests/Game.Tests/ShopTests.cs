@@ -30,7 +30,7 @@ public class ShopTests : GameTest
 		Assert.Equal(3, MainManager.currentEXP);
 		Assert.True(Shown("ShopCrate1/chestRewardPanel"));
 		Assert.True(Shown("ShopCrate1/crate1"));
-		Assert.Equal("10", TextOf("ShopCrate1/chestRewardPanel/rewardCountText10"));
+		Assert.Equal("10", TextOf("ShopCrate1/rewardGold/rewardCountText10"));
 		Do("tap ShopCrate1 CloseCrateReward");
 		Assert.False(Shown("ShopCrate1/chestRewardPanel"));
 
