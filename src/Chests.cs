@@ -306,6 +306,8 @@ public class Chests : MonoBehaviour
                 mm.finalrCardInc = mm.rareCards[mm.randomrCardInc];
                 mm.ccardAmountInc = 29;
                 mm.randomlCardInc = UnityEngine.Random.Range(0, mm.legendaryCards.Length);
+                mm.finallCardInc = mm.legendaryCards[mm.randomlCardInc];
+                mm.lcardAmountInc = 1;
                 mm.rcardAmountInc = 3;
                 mm.goldInc = 5;
             }

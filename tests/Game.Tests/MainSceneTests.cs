@@ -128,6 +128,12 @@ public class MainSceneTests : GameTest
 		Do("tap MainManager CloseError");
 		Assert.False(Shown("MainManager/chestRewardPanel"));
 		Assert.False(Shown("errorChest"));
+
+		// A gold crate at level 10 adds a legendary card.
+		MainManager.currentEXP = 20000;
+		MainManager.crateNumber = 4;
+		Do("wait 0.1", "tap goldCrate1 StartUnlock", "wait 28801", "tap goldCrate1 ClaimRewards");
+		Assert.Equal(1, GameManagerLab.jetCardCount + GameManagerLab.unknownCardCount);
 	}
 
 	[Fact]
