@@ -389,7 +389,7 @@ public class CardUpgrades : MonoBehaviour {
     }
 
     /// <summary>
-    /// Copies the attack and hit points for the current level; levels 1 to 10 each select their own
+    /// Copies the attack and hit points for the current level; levels 1 to 15 each select their own
     /// pair of table entries.
     /// </summary>
     public void IncreaseAttackAndHP()
@@ -452,6 +452,31 @@ public class CardUpgrades : MonoBehaviour {
         {
             mainCardAttack = cardAttack10;
             mainCardHP = cardHitPoint10;
+        }
+        else if (cardLevel == 11)
+        {
+            mainCardAttack = cardAttack11;
+            mainCardHP = cardHitPoint11;
+        }
+        else if (cardLevel == 12)
+        {
+            mainCardAttack = cardAttack12;
+            mainCardHP = cardHitPoint12;
+        }
+        else if (cardLevel == 13)
+        {
+            mainCardAttack = cardAttack13;
+            mainCardHP = cardHitPoint13;
+        }
+        else if (cardLevel == 14)
+        {
+            mainCardAttack = cardAttack14;
+            mainCardHP = cardHitPoint14;
+        }
+        else if (cardLevel == 15)
+        {
+            mainCardAttack = cardAttack15;
+            mainCardHP = cardHitPoint15;
         }
     }
 
@@ -537,7 +562,7 @@ public class CardUpgrades : MonoBehaviour {
             cardCount = GameManagerLab.gShieldCardCount;
         }
 
-        // This chain is keyed on cardLevel, not linkNumber, and covers levels 1 to 10.
+        // This chain is keyed on cardLevel, not linkNumber, and covers levels 1 to 15.
         if (cardLevel == 1)
         {
             mainReqCardCount = reqCardCount1;
@@ -587,10 +612,30 @@ public class CardUpgrades : MonoBehaviour {
         {
             mainReqCardCount = reqCardCount10;
         }
+        else if (cardLevel == 11)
+        {
+            mainReqCardCount = reqCardCount11;
+        }
+        else if (cardLevel == 12)
+        {
+            mainReqCardCount = reqCardCount12;
+        }
+        else if (cardLevel == 13)
+        {
+            mainReqCardCount = reqCardCount13;
+        }
+        else if (cardLevel == 14)
+        {
+            mainReqCardCount = reqCardCount14;
+        }
+        else if (cardLevel == 15)
+        {
+            mainReqCardCount = reqCardCount15;
+        }
     }
 
     /// <summary>
-    /// Picks the coin cost for the current level, from upgradeCost1 to upgradeCost10.
+    /// Picks the coin cost for the current level, from upgradeCost1 to upgradeCost15.
     /// </summary>
     public void upgradeCost()
     {
@@ -642,6 +687,26 @@ public class CardUpgrades : MonoBehaviour {
         else if (cardLevel == 10)
         {
             mainUpgradeCost = upgradeCost10;
+        }
+        else if (cardLevel == 11)
+        {
+            mainUpgradeCost = upgradeCost11;
+        }
+        else if (cardLevel == 12)
+        {
+            mainUpgradeCost = upgradeCost12;
+        }
+        else if (cardLevel == 13)
+        {
+            mainUpgradeCost = upgradeCost13;
+        }
+        else if (cardLevel == 14)
+        {
+            mainUpgradeCost = upgradeCost14;
+        }
+        else if (cardLevel == 15)
+        {
+            mainUpgradeCost = upgradeCost15;
         }
     }
 

@@ -233,6 +233,20 @@ public class MainSceneTests : GameTest
 		Assert.Equal(100, GameManagerLab.mainAttackTanks);
 		Do("wait 2");
 		Assert.False(Shown("Upgrade3/UpgradeSuccess"));
+
+		// Above level 10 the tables for that level apply.
+		CardUpgrades tank = Get<CardUpgrades>("Upgrade3");
+		tank.maxLevel = 15;
+		tank.cardLevel = 11;
+		tank.upgradeCost11 = 1100;
+		tank.reqCardCount11 = 55;
+		tank.cardAttack11 = 550;
+		tank.cardHitPoint11 = 1100;
+		Do("wait 0.1");
+		Assert.Equal("2 / 55", TextOf("Upgrade3/cardCountText"));
+		Assert.Equal("Cost   1100", TextOf("Upgrade3/upgradeCostText"));
+		Assert.Equal(550, GameManagerLab.mainAttackTanks);
+		Assert.Equal(1100, GameManagerLab.mainHpTanks);
 	}
 
 	[Fact]
