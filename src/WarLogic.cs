@@ -266,10 +266,10 @@ public class WarLogic : MonoBehaviour
     {
         if(wm.startTimer == false)
         {
-            Extra3Attack();
             if(wm.playerTurn == true && wm.opponentSelected == true)
             {
                 {
+                    Extra3Attack();
                     if (linkNumber == 11)
                     {
                         wm.attackecard1.SetActive(true);

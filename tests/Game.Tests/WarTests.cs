@@ -166,6 +166,11 @@ public class WarTests : GameTest
 		Attack(wm, 13, 2);
 		Assert.Equal(899, wm.enemySoldierDefence);
 		Assert.Equal(2, wm.furyCounter);
+		int active = wm.totalPCardActive;
+		wm.startTimer = false;
+		Get<WarLogic>("EnemyField2").OnClickingECard();
+		Assert.Equal(2, wm.furyCounter);
+		Assert.Equal(active, wm.totalPCardActive);
 
 		Attack(wm, 14, 1);
 		Assert.Equal(699, wm.enemyPeopleDefence);
