@@ -12,6 +12,10 @@ public class DontDestroy : MonoBehaviour
             created = true;
             Debug.Log("Awake: " + this.gameObject);
 	    }
+        else
+        {
+            Destroy(this.gameObject);
+        }
 		
 	}
 }

@@ -102,6 +102,19 @@ namespace UnityEngine
 		internal static bool Unload(int scene)
 		{
 			List<GameObject> doomed = objects.Where(o => Root(o).scene == scene && !Root(o).kept).ToList();
+			Remove(doomed);
+			return doomed.Count > 0;
+		}
+
+		internal static void Destroy(GameObject target)
+		{
+			target.transform.parent?.children.Remove(target.transform);
+			Remove(objects.Where(o => Under(o, target)).ToList());
+		}
+
+		// Hides the doomed objects, so their behaviours get OnDisable, then destroys them.
+		static void Remove(List<GameObject> doomed)
+		{
 			doomed.ForEach(o => o.active = false);
 			ShownChanged(null);
 			foreach (GameObject o in doomed)
@@ -111,7 +124,6 @@ namespace UnityEngine
 			}
 			objects.RemoveAll(o => o.destroyed);
 			behaviours.RemoveAll(b => b.destroyed);
-			return doomed.Count > 0;
 		}
 
 		internal static void Quit()

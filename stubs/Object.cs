@@ -45,6 +45,12 @@ namespace UnityEngine
 			return copy;
 		}
 
+		// Destroys a GameObject with its children and components.
+		public static void Destroy(Object target)
+		{
+			Engine.Destroy((GameObject)target);
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 			((GameObject)target).kept = true;

@@ -55,7 +55,9 @@ public class PartsTests : GameTest
 		Do("tap MainManager OpenWar", "tap WarManager CloseWar");
 		Assert.Single(Engine.Objects, o => o.name == "DontDestroy");
 		Assert.DoesNotContain(Engine.Objects, o => o.name == "WarManager");
-		Do("tap MainManager OpenWar", "tap WarManager CloseWar");
+		Do("tap MainManager OpenWar");
+		Assert.Single(Engine.Objects, o => o.name == "DontDestroy");
+		Do("tap WarManager CloseWar");
 		Assert.Single(Engine.Objects, o => o.name == "DontDestroy");
 	}
 
