@@ -12,10 +12,15 @@ using UnityEngine;
 
     public float speed = 5f;
 
+    Vector3 startPosition;
+
     // Use this for initialization
     void Start()
     {
-    
+        if (linkNumber == 3)
+        {
+            startPosition = uiObject.transform.localPosition;
+        }
     }
 
     // Update is called once per frame
@@ -59,7 +64,8 @@ using UnityEngine;
                 if (timer > 2f)
                 {
                     timer = 0f;
-                    uiObject.transform.localPosition = new Vector3(1f, 1f, 1f);
+                    // Snapping back to the start cancels drift, as in mode 2.
+                    uiObject.transform.localPosition = startPosition;
                 }
             }
         }

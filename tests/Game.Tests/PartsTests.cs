@@ -23,6 +23,7 @@ public class PartsTests : GameTest
 		Assert.Equal(slid + 20f, slide.localPosition.y);
 		Do("wait 2");
 		Assert.Equal(1f, pulse.localScale.x);
+		Assert.Equal(new Vector3(0f, 0f, 0f), bob.localPosition);
 		slide.gameObject.SetActive(false);
 		Engine.Frame(Session.Step);
 		Assert.Equal(new Vector3(540f, 960f, 0f), slide.localPosition);
