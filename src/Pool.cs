@@ -1,6 +1,7 @@
 /*
  * Keeps a fixed set of inactive copies of one prefab. CreatePool must run first; GetObject then
- * activates and returns the first inactive copy, or null when all copies are in use.
+ * activates and returns the first inactive copy, or a fresh one in place of a destroyed copy, or
+ * null when all copies are in use.
  */
 using UnityEngine;
 
@@ -40,11 +41,12 @@ public class Pool : MonoBehaviour
 			}
 			else
 			{
-				// A destroyed entry is replaced with a fresh inactive copy, but that copy is not
-				// returned in this pass; the loop moves on to later entries.
+				// A destroyed entry is free: it is replaced with a fresh copy, which is handed out.
 				ObjectPool[i]=GameObject.Instantiate(ObjectToPool) as GameObject;
 
-				ObjectPool[i].SetActive(false);
+				ObjectPool[i].SetActive(true);
+
+				return ObjectPool[i];
 			}
 		}
 
