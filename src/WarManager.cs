@@ -298,8 +298,9 @@ public class WarManager : MonoBehaviour
 		
 		playerLevel = MainManager.currentLevel;
 
-		// Update counts currentLoadTime up from whatever it holds; it is zeroed only when a load
-		// completes.
+		// The loading screen shows again and its timer counts up from 0.
+		loadScreen.SetActive(true);
+		currentLoadTime = 0;
 		startLoad = true;
 		
 		CheckAvlCards();
