@@ -30,7 +30,7 @@ public static class LoadData
 		try 
 		{
 			int SavedGameNo =  PlayerPrefs.GetInt("GameSaved");
-			if (SavedGameNo == (int)1) 
+			if (SavedGameNo == 1) 
 			{
 				return true;
 			} 

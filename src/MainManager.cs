@@ -302,7 +302,7 @@ public class MainManager : MonoBehaviour
         {
             currentTime += Time.deltaTime;
 
-            logoSlider.value = (float)(currentTime / gameLogoTime);
+            logoSlider.value = currentTime / gameLogoTime;
 
             if (currentTime > companyLogoTime)
             {

@@ -17,7 +17,7 @@ public static class SaveData
 		SaveMainManager ();
 		SaveLabUpgrades ();
 		SaveChests ();	
-		PlayerPrefs.SetInt ("GameSaved", (int)1);
+		PlayerPrefs.SetInt ("GameSaved", 1);
 		
 	}
 	
