@@ -55,8 +55,8 @@ public static class LoadData
 		float IdleSeconds = 0;
 		try
 		{
-			long tempString = System.Convert.ToInt64(PlayerPrefs.GetString("SaveDateTime"));
-			DateTime savedDate = DateTime.FromBinary(tempString);
+			long savedBinary = System.Convert.ToInt64(PlayerPrefs.GetString("SaveDateTime"));
+			DateTime savedDate = DateTime.FromBinary(savedBinary);
 			currentDate = System.DateTime.Now;						
 			IdleSeconds = (float)currentDate.Subtract(savedDate).TotalSeconds;
 			
@@ -159,8 +159,7 @@ public static class LoadData
 			int startTimeInt = PlayerPrefs.GetInt ("ChestOpenStarted_" + i);
 			if (startTimeInt == 1) {
 				next.startTime = true;
-				float currentTime = PlayerPrefs.GetFloat ("ChestCurrentTimer_" + i);
-				next.CalculateIdleProgress (IdleTime, currentTime);
+				next.CalculateIdleProgress (IdleTime, next.currentTime);
 			} else {
 				next.startTime = false;
 			}

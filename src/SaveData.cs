@@ -108,8 +108,7 @@ public static class SaveData
 		int i = 0;
 		foreach (Chests next in MainManager.chestList) 
 		{
-			float currentTime = next.currentTime;
-			PlayerPrefs.SetFloat ("ChestCurrentTimer_" + i, currentTime);
+			PlayerPrefs.SetFloat ("ChestCurrentTimer_" + i, next.currentTime);
 			int startTimeInt = 0;
 			if (next.startTime == true) {
 				startTimeInt = 1;
