@@ -330,23 +330,23 @@ public class MainManager : MonoBehaviour
 
     public void GetChests()
     {
-        Transform levelButtons = chestPanel.transform.Find("Chest Containers");
+        Transform chestContainers = chestPanel.transform.Find("Chest Containers");
 
-        foreach (Transform child in levelButtons)
+        foreach (Transform child in chestContainers)
         {
-            Chests button = child.gameObject.GetComponent<Chests>();
-            chestList.Add(button);
+            Chests chest = child.gameObject.GetComponent<Chests>();
+            chestList.Add(chest);
         }
     }
 
     public void GetLabUpgrades()
     {
-        Transform is_upgrades = cardScriptPanel.transform.Find("Upgrades");
+        Transform upgrades = cardScriptPanel.transform.Find("Upgrades");
 
-        foreach (Transform child in is_upgrades)
+        foreach (Transform child in upgrades)
         {
-            CardUpgrades button = child.gameObject.GetComponent<CardUpgrades>();
-            labUpgradesList.Add(button);
+            CardUpgrades upgrade = child.gameObject.GetComponent<CardUpgrades>();
+            labUpgradesList.Add(upgrade);
         }
     }
 
