@@ -221,9 +221,9 @@ public class TreasureManager : MonoBehaviour
             }
             else if(moneyads)
             {
-                ShowOptions ads = new ShowOptions();
-                ads.resultCallback = ShownMoneyAds;
-                Advertisement.Show("rewardedVideo", ads);
+                ShowOptions options = new ShowOptions();
+                options.resultCallback = ShownMoneyAds;
+                Advertisement.Show("rewardedVideo", options);
                 Debug.Log("Showing ad");
             }
 
@@ -236,9 +236,9 @@ public class TreasureManager : MonoBehaviour
         }
     }
 
-    public void ShownMoneyAds(ShowResult sr)
+    public void ShownMoneyAds(ShowResult result)
     {
-        if(sr == ShowResult.Finished)
+        if(result == ShowResult.Finished)
         {
             MainManager.balance += 30;
         }
@@ -251,9 +251,9 @@ public class TreasureManager : MonoBehaviour
 
     public void ShowAd()
     {
-        ShowOptions ads = new ShowOptions();
-        ads.resultCallback = ShownMoneyAds;
-        Advertisement.Show("rewardedVideo", ads);
+        ShowOptions options = new ShowOptions();
+        options.resultCallback = ShownMoneyAds;
+        Advertisement.Show("rewardedVideo", options);
         Debug.Log("Showing ad");
     }
 
