@@ -418,7 +418,7 @@ public class EnemyCards : MonoBehaviour {
 			if (this.linkNumber == 1) {
 				if (wm.enemyCardAVL1 == false)
 				{
-					if (wm.choosInFour == 1)
+					if (wm.chooseCardToPass == 1)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -431,7 +431,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL2 == false)
 				{
-					if (wm.choosInFour == 2)
+					if (wm.chooseCardToPass == 2)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -444,7 +444,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL3 == false)
 				{
-					if (wm.choosInFour == 3)
+					if (wm.chooseCardToPass == 3)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -457,7 +457,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL4 == false)
 				{
-					if (wm.choosInFour == 4)
+					if (wm.chooseCardToPass == 4)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -470,7 +470,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL5 == false)
 				{
-					if (wm.choosInFour == 5)
+					if (wm.chooseCardToPass == 5)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -483,7 +483,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL6 == false)
 				{
-					if (wm.choosInFour == 6)
+					if (wm.chooseCardToPass == 6)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -496,7 +496,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL7 == false)
 				{
-					if (wm.choosInFour == 7)
+					if (wm.chooseCardToPass == 7)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -509,7 +509,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL8 == false)
 				{
-					if (wm.choosInFour == 8)
+					if (wm.chooseCardToPass == 8)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -522,7 +522,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL9 == false)
 				{
-					if (wm.choosInFour == 9)
+					if (wm.chooseCardToPass == 9)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);
@@ -535,7 +535,7 @@ public class EnemyCards : MonoBehaviour {
 			{
 				if (wm.enemyCardAVL10 == false)
 				{
-					if (wm.choosInFour == 10)
+					if (wm.chooseCardToPass == 10)
 					{
 						GetComponent<UnityEngine.UI.Button>().interactable = false;
 						activeCard.SetActive (true);

@@ -174,7 +174,7 @@ public class WarManager : MonoBehaviour
 	public int selectRemaining;
 	public bool selected;
 	
-	public int choosInFour;
+	public int chooseCardToPass;
 	public int chooseAttacker;
 	
 	//Selected flags
@@ -347,7 +347,7 @@ public class WarManager : MonoBehaviour
 		
 		// Random.Range with int bounds excludes the upper bound, so each pick is 1 to 10. Both are
 		// redrawn every frame.
-		choosInFour = UnityEngine.Random.Range(1, 11);
+		chooseCardToPass = UnityEngine.Random.Range(1, 11);
 		chooseAttacker = UnityEngine.Random.Range(1,11);
 		
 		//ENEMY STATS

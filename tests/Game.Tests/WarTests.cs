@@ -117,7 +117,7 @@ public class WarTests : GameTest
 		{
 			Do("wait 0.1", "tap MainManager OpenWar");
 			WarManager wm = Get<WarManager>("WarManager");
-			wm.choosInFour = 6;
+			wm.chooseCardToPass = 6;
 			Get<EnemyCards>("EnemyCard6").PassCard();
 			Run(7.1f);
 			Do("tap PlayerCard1 PassCard");
