@@ -268,121 +268,119 @@ public class WarLogic : MonoBehaviour
         {
             if(wm.playerTurn == true && wm.opponentSelected == true)
             {
+                Extra3Attack();
+                if (linkNumber == 11)
                 {
-                    Extra3Attack();
-                    if (linkNumber == 11)
-                    {
-                        wm.attackecard1.SetActive(true);
-                        wm.enemyPeopleDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 12)
-                    {
-                        wm.attackecard2.SetActive(true);
-                        wm.enemySoldierDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 13)
-                    {
-                        wm.attackecard3.SetActive(true);
-                        wm.enemyTankDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 14)
-                    {
-                        wm.attackecard4.SetActive(true);
-                        wm.enemyBioDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 15)
-                    {
-                        wm.attackecard5.SetActive(true);
-                        wm.enemyMissileDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 16)
-                    {
-                        wm.attackecard6.SetActive(true);
-                        wm.enemyDroneDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 17)
-                    {
-                        wm.attackecard7.SetActive(true);
-                        wm.enemyNuclearDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 18)
-                    {
-                        wm.attackecard8.SetActive(true);
-                        wm.enemyMedicDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 19)
-                    {
-                        wm.attackecard9.SetActive(true);
-                        wm.enemyJetDefence -= wm.playerAttack;
-                    }
-                    else if (linkNumber == 20)
-                    {
-                        wm.attackecard10.SetActive(true);
-                        wm.enemyUnknownDefence -= wm.playerAttack;
-                    }
-                    MedicAttack();
-                    Extra1Attack();
-                    Extra2Attack();
-                    Extra4Attack();
-                    Extra5Attack();
-                    wm.startTimer = true;
-                    wm.playerTurn = false;
-                    wm.enemyTurn = true;
-                    wm.opponentSelected = false;
-                    if (wm.furyCounter > 0)
-                    {
-                        wm.furyCounter--;
-                    }
-                    if(wm.shieldCounter > 0)
-                    {
-                        wm.shieldCounter--;
-                    }
-                    if(wm.fussCounter > 0)
-                    {
-                        if (wm.enemyCardAVL1 == true)
-                        {
-                            wm.enemyPeopleDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL2 == true)
-                        {
-                            wm.enemySoldierDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL3 == true)
-                        {
-                            wm.enemyTankDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL4 == true)
-                        {
-                            wm.enemyBioDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL5 == true)
-                        {
-                            wm.enemyMissileDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL6 == true)
-                        {
-                            wm.enemyDroneDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL7 == true)
-                        {
-                            wm.enemyNuclearDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL8 == true)
-                        {
-                            wm.enemyMedicDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL9 == true)
-                        {
-                            wm.enemyJetDefence -= wm.playerExtra4Attack;
-                        }
-                        if (wm.enemyCardAVL10 == true)
-                        {
-                            wm.enemyUnknownDefence -= wm.playerExtra4Attack;
-                        }
-                        wm.fussCounter--;
-                    }
-                    wm.peffectOn = true;
+                    wm.attackecard1.SetActive(true);
+                    wm.enemyPeopleDefence -= wm.playerAttack;
                 }
+                else if (linkNumber == 12)
+                {
+                    wm.attackecard2.SetActive(true);
+                    wm.enemySoldierDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 13)
+                {
+                    wm.attackecard3.SetActive(true);
+                    wm.enemyTankDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 14)
+                {
+                    wm.attackecard4.SetActive(true);
+                    wm.enemyBioDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 15)
+                {
+                    wm.attackecard5.SetActive(true);
+                    wm.enemyMissileDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 16)
+                {
+                    wm.attackecard6.SetActive(true);
+                    wm.enemyDroneDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 17)
+                {
+                    wm.attackecard7.SetActive(true);
+                    wm.enemyNuclearDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 18)
+                {
+                    wm.attackecard8.SetActive(true);
+                    wm.enemyMedicDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 19)
+                {
+                    wm.attackecard9.SetActive(true);
+                    wm.enemyJetDefence -= wm.playerAttack;
+                }
+                else if (linkNumber == 20)
+                {
+                    wm.attackecard10.SetActive(true);
+                    wm.enemyUnknownDefence -= wm.playerAttack;
+                }
+                MedicAttack();
+                Extra1Attack();
+                Extra2Attack();
+                Extra4Attack();
+                Extra5Attack();
+                wm.startTimer = true;
+                wm.playerTurn = false;
+                wm.enemyTurn = true;
+                wm.opponentSelected = false;
+                if (wm.furyCounter > 0)
+                {
+                    wm.furyCounter--;
+                }
+                if(wm.shieldCounter > 0)
+                {
+                    wm.shieldCounter--;
+                }
+                if(wm.fussCounter > 0)
+                {
+                    if (wm.enemyCardAVL1 == true)
+                    {
+                        wm.enemyPeopleDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL2 == true)
+                    {
+                        wm.enemySoldierDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL3 == true)
+                    {
+                        wm.enemyTankDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL4 == true)
+                    {
+                        wm.enemyBioDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL5 == true)
+                    {
+                        wm.enemyMissileDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL6 == true)
+                    {
+                        wm.enemyDroneDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL7 == true)
+                    {
+                        wm.enemyNuclearDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL8 == true)
+                    {
+                        wm.enemyMedicDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL9 == true)
+                    {
+                        wm.enemyJetDefence -= wm.playerExtra4Attack;
+                    }
+                    if (wm.enemyCardAVL10 == true)
+                    {
+                        wm.enemyUnknownDefence -= wm.playerExtra4Attack;
+                    }
+                    wm.fussCounter--;
+                }
+                wm.peffectOn = true;
             }
         }
     }
