@@ -260,7 +260,7 @@ public class MainManager : MonoBehaviour
 
         Territory();
         CardUnlock();
-        WasteData();
+        ShowVisibleScenes();
 
         if (nameSaved == 0)
         {
@@ -1010,7 +1010,7 @@ public class MainManager : MonoBehaviour
         crateNumber++;
     }
 
-    public void WasteData()
+    public void ShowVisibleScenes()
     {
         if (snapScrollBar.value == 0)
         {
